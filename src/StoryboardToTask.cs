@@ -7,8 +7,8 @@ using System.Windows.Media.Animation;
 namespace WrappingStoryboardsInTasks
 {
     /// <summary>
-    /// Turns a storyboard run into a Task that completes when the Completed event fires; the result
-    /// is always null.
+    /// Turns a storyboard run into a Task that completes when the Completed event fires, or is
+    /// cancelled when the optional source is; the result is always null.
     /// </summary>
     public static class StoryboardToTask
     {
@@ -19,10 +19,10 @@ namespace WrappingStoryboardsInTasks
 
             EventHandler onCompleted = null;
             if (cancellationTokenSource != null)
-                cancellationTokenSource.Token.Register(()=>storyboard.Stop());//cancellation can be used so storyboard is stopped before completed
+                cancellationTokenSource.Token.Register(()=>{ storyboard.Stop(); storyboard.Completed -= onCompleted; taskCompletionSource.TrySetCanceled(); });//cancellation can be used so storyboard is stopped before completed; Stop does not raise Completed, so the task is cancelled here
             // The handler unsubscribes itself first, so reusing the same storyboard later does not
-            // call SetResult twice on an old source, which would throw.
-            onCompleted = (sender, e) => { storyboard.Completed -= onCompleted; taskCompletionSource.SetResult(null); };
+            // set an old source again.
+            onCompleted = (sender, e) => { storyboard.Completed -= onCompleted; taskCompletionSource.TrySetResult(null); };
             storyboard.Completed += onCompleted;
             storyboard.Begin();
 
